@@ -33,6 +33,8 @@ namespace GameDownloadWpf
             };
             timer.Tick += Timer_Tick;
             timer.Start();
+            // Stopped once the popup has closed, however it closes.
+            Closed += (s, e) => timer.Stop();
         }
 
         // 定时器执行逻辑
