@@ -33,6 +33,7 @@ namespace GameDownloadWpf
             InitializeComponent();
             // Self as DataContext lets XAML bindings resolve against Percent.
             this.DataContext = this;
+            Closed += (s, e) => isClosed = true;
 
             // As a background thread, it does not keep the process alive once all windows have
             // closed.
@@ -102,6 +103,7 @@ namespace GameDownloadWpf
             }
         }
 
+        private bool isClosed = false;
         private void ThreadFunc()
         {
             try
@@ -125,9 +127,14 @@ namespace GameDownloadWpf
             // Both catches let execution reach here, so setup is always awaited after the loop.
             Api.WaitInit();
             // The window switch runs on the UI thread. MainFrame3 is shown at this position before
-            // this window closes.
+            // this window closes, unless the discount popup's click has already opened MainFrame3
+            // and closed this window.
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (isClosed)
+                {
+                    return;
+                }
                 var p = new MainFrame3
                 {
                     Left = this.Left,
