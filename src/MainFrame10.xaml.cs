@@ -64,13 +64,13 @@ namespace GameDownloadWpf
         private void Image_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // Opens MainFrame3 where the owner sits, then closes both this popup and the owner.
-            var parent = new MainFrame3();
+            var page = new MainFrame3();
             if (this.Owner != null)
             {
-                parent.Left = this.Owner.Left;
-                parent.Top = this.Owner.Top;
+                page.Left = this.Owner.Left;
+                page.Top = this.Owner.Top;
             }
-            parent.Show();
+            page.Show();
             this.Close();
             if (this.Owner != null)
             {
